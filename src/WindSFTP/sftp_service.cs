@@ -38,6 +38,7 @@ namespace WindSFTP
         ILog Log;
         log4net.Core.Level logLevel;
         bool licensed;
+        System.Timers.Timer watchdog;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -54,6 +55,72 @@ namespace WindSFTP
             Thread startUpThread = new Thread(() => { this.startup(); });
             startUpThread.IsBackground = true;
             startUpThread.Start();
+        }
+
+        /// <summary>
+        /// Reads the settings and users, starts the log, checks the licence and then starts the
+        /// server with its watchdog. Without a settings file or a valid licence nothing is served.
+        /// </summary>
+        private void startup()
+        {
+            currentDomain.UnhandledException += new UnhandledExceptionEventHandler(unhandledException);
+
+            // No appender is attached until setupLog4Net, so a read failure before it is not written.
+            Log = LogManager.GetLogger(typeof(sftp_service));
+            bool configured = readXMLConfig(ref settingFile);
+            logLevel = log4net.Core.Level.Info;
+            if (configured) {
+                readXMLUsers(ref usersFile);
+                // The window's levels: 0 is the least.
+                log4net.Core.Level[] levels = { log4net.Core.Level.Info, log4net.Core.Level.Debug, log4net.Core.Level.All };
+                logLevel = levels[Convert.ToInt32(settingFile.loglevel)];
+            }
+            setupLog4Net();
+            if (!configured) {
+                Log.Info("No settings found in " + appDataDir + "; nothing is served.");
+                return;
+            }
+
+            licensed = validateLicense();
+            if (!licensed) {
+                Log.Info("License validation failed for license type " + settingFile.licenseType + "; nothing is served.");
+                return;
+            }
+
+            string keyFile = appDataDir + "DSAKey.dsa";
+            key = new Keys();
+            if (File.Exists(keyFile)) {
+                key.Load(keyFile);
+            } else {
+                key.Generate();
+                key.Save(keyFile);
+            }
+
+            FtpD = new wodFTPDCom();
+            FtpD.Protocol = settingFile.sftp ? Protocols.SFTP : settingFile.ftps ? Protocols.FTPS : Protocols.FTP;
+            // The index into the window's interface list.
+            string[] interfaces = { "0.0.0.0", "127.0.0.1" };
+            FtpD.BindIP = interfaces[Convert.ToInt32(settingFile.ipinterface)];
+            FtpD.HostKey = key;
+            FtpD.Connected += FtpD_Connected;
+            FtpD.Command += FtpD_Command;
+            FtpD.Response += FtpD_Response;
+            FtpD.LoginPassword += FtpD_LoginPassword;
+            FtpD.ChangeDir += FtpD_ChangeDir;
+            FtpD.ListDir += FtpD_ListDir;
+            FtpD.DownloadFile += FtpD_DownloadFile;
+            FtpD.UploadFile += FtpD_UploadFile;
+            FtpD.MakeDir += FtpD_MakeDir;
+            FtpD.RemoveDir += FtpD_RemoveDir;
+            FtpD.DeleteFile += FtpD_DeleteFile;
+            FtpD.Rename += FtpD_Rename;
+            FtpD.Disconnected += FtpD_Disconnected;
+            FtpD.Start(Convert.ToInt32(settingFile.port));
+            Log.Info("Listening on " + FtpD.BindIP + ":" + FtpD.Port);
+
+            watchdog = new System.Timers.Timer(60000);
+            watchdog.Elapsed += OnElapsedEvent;
+            watchdog.Start();
         }
 
         private bool validateLicense()
