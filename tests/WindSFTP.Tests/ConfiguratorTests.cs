@@ -252,6 +252,9 @@ public class ConfiguratorTests : FormTest
         Form form = OpenAgreed();
         Answer = DialogResult.Yes;
         Click(form, "closeBtn");
+        // Application.Exit leaves a quit message for this thread, which would end the next
+        // message box at once.
+        Application.DoEvents();
 
         Assert.Equal("Save Changes?", Messages.Last());
         Assert.True(File.Exists(Dir + "settings.xml"));
