@@ -16,6 +16,7 @@ public abstract class AppDataTest : IDisposable
 {
     protected static readonly string Dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/WindSFTP/";
     static readonly string Backup = Dir.TrimEnd('/') + ".testbackup";
+    readonly List<string> tempDirs = new List<string>();
 
     protected AppDataTest()
     {
@@ -27,12 +28,14 @@ public abstract class AppDataTest : IDisposable
     {
         Directory.Delete(Dir, true);
         if (Directory.Exists(Backup)) Directory.Move(Backup, Dir);
+        foreach (string dir in tempDirs) Directory.Delete(dir, true);
     }
 
-    protected static string TempDir()
+    protected string TempDir()
     {
         string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         Directory.CreateDirectory(dir);
+        tempDirs.Add(dir);
         return dir;
     }
 }
