@@ -220,6 +220,16 @@ public class ServiceTests : AppDataTest
     }
 
     [Fact]
+    public void WithoutSettingsNothingIsServed()
+    {
+        service = new sftp_service();
+        Call("OnStart", new object[] { new string[0] });
+
+        WaitFor(() => Log().Contains("No settings found"));
+        Assert.False(File.Exists(Dir + "DSAKey.dsa"));
+    }
+
+    [Fact]
     public void StopEndsListening()
     {
         Start();
