@@ -189,7 +189,7 @@ public partial class settingsAllowed {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute("IPAddress")]
+    [System.Xml.Serialization.XmlArrayItemAttribute("IPAddress", IsNullable=false)]
     public string[] IPAddress {
         get {
             return this.IPAddressField;
@@ -223,7 +223,7 @@ public partial class settingsBlocked {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlElementAttribute("IPAddress")]
+    [System.Xml.Serialization.XmlArrayItemAttribute("IPAddress", IsNullable=false)]
     public string[] IPAddress {
         get {
             return this.IPAddressField;

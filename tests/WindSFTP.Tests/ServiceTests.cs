@@ -146,6 +146,10 @@ public class ServiceTests : AppDataTest
             c.blocked = new settingsBlocked { enabled = true, IPAddress = new[] { "192.0.2.1" } };
         });
         using (Ftp ftp = new Ftp(port)) Assert.StartsWith("230", ftp.Login("alice", "pw-a"));
+        Stop();
+
+        Start(c => c.blocked = new settingsBlocked { enabled = true, IPAddress = new string[0] });
+        using (Ftp ftp = new Ftp(port)) Assert.StartsWith("230", ftp.Login("alice", "pw-a"));
     }
 
     [Fact]
