@@ -449,7 +449,7 @@ namespace WindSFTP
         private bool checkAccessLists(string ipAddress)
         {
             try {
-                bool acceptConnection = true;
+                bool acceptConnection = this.settingFile.allowed == null || !this.settingFile.allowed.enabled;
 
                 if (this.allowedIpAddresses == null && this.blockedIpAddresses == null && this.settingFile.allowed != null && this.settingFile.blocked != null) {
                     if (this.settingFile.allowed.enabled) {

@@ -138,7 +138,10 @@ public class ServiceTests : AppDataTest
         Stop();
 
         Start(c => c.allowed = new settingsAllowed { enabled = true, IPAddress = new[] { "192.0.2.1" } });
-        using (Ftp ftp = new Ftp(port)) Assert.StartsWith("530", ftp.Login("alice", "pw-a"));
+        using (Ftp ftp = new Ftp(port)) {
+            Assert.StartsWith("530", ftp.Login("alice", "pw-a"));
+            Assert.StartsWith("530", ftp.Login("alice", "pw-a"));
+        }
         Stop();
 
         Start(c => {
