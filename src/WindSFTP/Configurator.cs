@@ -379,6 +379,24 @@ namespace WindSFTP
             }
             else
             {
+                if (usernameTxtBox.Text != usersDataGridView.Rows[editingIndex].Cells[0].Value.ToString() && userAlreadyExists(usernameTxtBox.Text))
+                {
+                    MessageBox.Show("A user with the same username already exists");
+                    return;
+                }
+
+                if (usernameTxtBox.Text == "" || (changePasswordChkBox.Checked && passwordTxtBox.Text == ""))
+                {
+                    MessageBox.Show("Incomplete user configuration", "Invalid Configuration");
+                    return;
+                }
+
+                if (changePasswordChkBox.Checked && passwordTxtBox.Text != confirmPasswordTxtBox.Text)
+                {
+                    MessageBox.Show("The entered passwords do no match");
+                    return;
+                }
+
                 usersDataGridView.Rows[editingIndex].Cells[0].Value = usernameTxtBox.Text;
                 if (changePasswordChkBox.Checked)
                 {
@@ -404,6 +422,7 @@ namespace WindSFTP
 
                 editingIndex = -1;
                 editUserBtn.Text = "Edit";
+                changePasswordChkBox.Checked = true;
                 // Edit and Delete stay disabled until the grid is clicked again.
                 editUserBtn.Enabled = false;
                 //reenable user control
@@ -625,13 +644,17 @@ namespace WindSFTP
                 {
                     serializer.Serialize(outfile, (object)configuration);
                 } 
-                // With no rows, users.xml is not written, so any existing file is left as it was.
+                // With no rows, users.xml is deleted, so users removed in the grid don't come back.
                 if (usersDataGridView.Rows.Count > 0)
                 {
                     using (StreamWriter outfile1 = new StreamWriter(usersFile))
                     {
                         serializer1.Serialize(outfile1, (object)users);
                     }
+                }
+                else
+                {
+                    System.IO.File.Delete(usersFile);
                 }
     
             }
@@ -660,9 +683,13 @@ namespace WindSFTP
         private void settingsTabCtrl_Selecting(object sender, TabControlCancelEventArgs e)
         {
             // While the user tab is in use, Enter presses Add.
-            if(settingsTabCtrl.SelectedIndex == 1)
+            if(e.TabPageIndex == 1)
             {
                 this.AcceptButton = addUserBtn;
+            }
+            else
+            {
+                this.AcceptButton = null;
             }
        
         }
@@ -841,7 +868,7 @@ namespace WindSFTP
 
             if(mc.Count == 1)
             {
-                if (mc[0].Value.ToString().Trim() == ipAddress)
+                if (mc[0].Value.ToString().Trim() == ipAddress && Array.TrueForAll(ipAddress.Split('.'), octet => Convert.ToInt32(octet) <= 255))
                 {
                     return true;
                 }

@@ -137,6 +137,14 @@ public class ConfiguratorTests : FormTest
         Click(again, "editUserBtn");
         Tick(again, "changePasswordChkBox", true);
         Set(again, "passwordTxtBox", "new");
+        Set(again, "confirmPasswordTxtBox", "other");
+        Click(again, "editUserBtn");
+        Set(again, "passwordTxtBox", "");
+        Set(again, "confirmPasswordTxtBox", "");
+        Click(again, "editUserBtn");
+        Assert.Equal(new[] { "The entered passwords do no match", "Incomplete user configuration" }, Messages.Skip(Messages.Count - 2));
+        Assert.Equal(saved.password, grid.Rows[0].Cells[1].Value);
+        Set(again, "passwordTxtBox", "new");
         Set(again, "confirmPasswordTxtBox", "new");
         Click(again, "editUserBtn");
         string salt = (string)grid.Rows[0].Cells[6].Value;
@@ -146,6 +154,8 @@ public class ConfiguratorTests : FormTest
         SelectUser(again, 0);
         Click(again, "deleteUserBtn");
         Assert.Equal(0, grid.Rows.Count);
+        Click(again, "saveBtn");
+        Assert.Empty(Get<DataGridView>(Open(), "usersDataGridView").Rows);
     }
 
     [Fact]
