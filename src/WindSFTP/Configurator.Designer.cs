@@ -80,8 +80,8 @@ namespace WindSFTP
             this.ipRestrictionSettingsTab = new System.Windows.Forms.TabPage();
             this.allowedIpGrpBox = new System.Windows.Forms.GroupBox();
             this.whiteListChkBox = new System.Windows.Forms.CheckBox();
-            this.allowedIpAddressRemoveTxtBox = new System.Windows.Forms.Button();
-            this.allowedIpAddressAddTxtBox = new System.Windows.Forms.Button();
+            this.removeAllowedIPBtn = new System.Windows.Forms.Button();
+            this.addAllowedIPBtn = new System.Windows.Forms.Button();
             this.allowedIpLabel = new System.Windows.Forms.Label();
             this.allowedIPAddressTextBox = new System.Windows.Forms.MaskedTextBox();
             this.allowedIpListBox = new System.Windows.Forms.ListBox();
@@ -700,8 +700,8 @@ namespace WindSFTP
             // allowedIpGrpBox
             // 
             this.allowedIpGrpBox.Controls.Add(this.whiteListChkBox);
-            this.allowedIpGrpBox.Controls.Add(this.allowedIpAddressRemoveTxtBox);
-            this.allowedIpGrpBox.Controls.Add(this.allowedIpAddressAddTxtBox);
+            this.allowedIpGrpBox.Controls.Add(this.removeAllowedIPBtn);
+            this.allowedIpGrpBox.Controls.Add(this.addAllowedIPBtn);
             this.allowedIpGrpBox.Controls.Add(this.allowedIpLabel);
             this.allowedIpGrpBox.Controls.Add(this.allowedIPAddressTextBox);
             this.allowedIpGrpBox.Controls.Add(this.allowedIpListBox);
@@ -724,27 +724,27 @@ namespace WindSFTP
             this.whiteListChkBox.UseVisualStyleBackColor = true;
             this.whiteListChkBox.CheckedChanged += new System.EventHandler(this.whiteListChkBox_CheckedChanged);
             // 
-            // allowedIpAddressRemoveTxtBox
+            // removeAllowedIPBtn
             // 
-            this.allowedIpAddressRemoveTxtBox.Enabled = false;
-            this.allowedIpAddressRemoveTxtBox.Location = new System.Drawing.Point(197, 122);
-            this.allowedIpAddressRemoveTxtBox.Name = "allowedIpAddressRemoveTxtBox";
-            this.allowedIpAddressRemoveTxtBox.Size = new System.Drawing.Size(90, 23);
-            this.allowedIpAddressRemoveTxtBox.TabIndex = 9;
-            this.allowedIpAddressRemoveTxtBox.Text = "<< Remove";
-            this.allowedIpAddressRemoveTxtBox.UseVisualStyleBackColor = true;
-            this.allowedIpAddressRemoveTxtBox.Click += new System.EventHandler(this.allowedIpAddressRemoveTxtBox_Click);
+            this.removeAllowedIPBtn.Enabled = false;
+            this.removeAllowedIPBtn.Location = new System.Drawing.Point(197, 122);
+            this.removeAllowedIPBtn.Name = "removeAllowedIPBtn";
+            this.removeAllowedIPBtn.Size = new System.Drawing.Size(90, 23);
+            this.removeAllowedIPBtn.TabIndex = 9;
+            this.removeAllowedIPBtn.Text = "<< Remove";
+            this.removeAllowedIPBtn.UseVisualStyleBackColor = true;
+            this.removeAllowedIPBtn.Click += new System.EventHandler(this.removeAllowedIPBtn_Click);
             // 
-            // allowedIpAddressAddTxtBox
+            // addAllowedIPBtn
             // 
-            this.allowedIpAddressAddTxtBox.Enabled = false;
-            this.allowedIpAddressAddTxtBox.Location = new System.Drawing.Point(197, 46);
-            this.allowedIpAddressAddTxtBox.Name = "allowedIpAddressAddTxtBox";
-            this.allowedIpAddressAddTxtBox.Size = new System.Drawing.Size(90, 23);
-            this.allowedIpAddressAddTxtBox.TabIndex = 8;
-            this.allowedIpAddressAddTxtBox.Text = "Add >>";
-            this.allowedIpAddressAddTxtBox.UseVisualStyleBackColor = true;
-            this.allowedIpAddressAddTxtBox.Click += new System.EventHandler(this.allowedIpAddressAddTxtBox_Click);
+            this.addAllowedIPBtn.Enabled = false;
+            this.addAllowedIPBtn.Location = new System.Drawing.Point(197, 46);
+            this.addAllowedIPBtn.Name = "addAllowedIPBtn";
+            this.addAllowedIPBtn.Size = new System.Drawing.Size(90, 23);
+            this.addAllowedIPBtn.TabIndex = 8;
+            this.addAllowedIPBtn.Text = "Add >>";
+            this.addAllowedIPBtn.UseVisualStyleBackColor = true;
+            this.addAllowedIPBtn.Click += new System.EventHandler(this.addAllowedIPBtn_Click);
             // 
             // allowedIpLabel
             // 
@@ -809,7 +809,7 @@ namespace WindSFTP
             this.removeBlockedIPBtn.TabIndex = 4;
             this.removeBlockedIPBtn.Text = "<< Remove";
             this.removeBlockedIPBtn.UseVisualStyleBackColor = true;
-            this.removeBlockedIPBtn.Click += new System.EventHandler(this.removeIPBtn_Click);
+            this.removeBlockedIPBtn.Click += new System.EventHandler(this.removeBlockedIPBtn_Click);
             // 
             // addBlockedIPBtn
             // 
@@ -820,7 +820,7 @@ namespace WindSFTP
             this.addBlockedIPBtn.TabIndex = 3;
             this.addBlockedIPBtn.Text = "Add >>";
             this.addBlockedIPBtn.UseVisualStyleBackColor = true;
-            this.addBlockedIPBtn.Click += new System.EventHandler(this.addIPBtn_Click);
+            this.addBlockedIPBtn.Click += new System.EventHandler(this.addBlockedIPBtn_Click);
             // 
             // blockedIpLabel
             // 
@@ -1082,8 +1082,8 @@ namespace WindSFTP
         private System.Windows.Forms.Button addBlockedIPBtn;
         private System.Windows.Forms.Label blockedIpLabel;
         private System.Windows.Forms.GroupBox allowedIpGrpBox;
-        private System.Windows.Forms.Button allowedIpAddressRemoveTxtBox;
-        private System.Windows.Forms.Button allowedIpAddressAddTxtBox;
+        private System.Windows.Forms.Button removeAllowedIPBtn;
+        private System.Windows.Forms.Button addAllowedIPBtn;
         private System.Windows.Forms.Label allowedIpLabel;
         private System.Windows.Forms.MaskedTextBox allowedIPAddressTextBox;
         private System.Windows.Forms.ListBox allowedIpListBox;

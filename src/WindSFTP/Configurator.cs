@@ -748,7 +748,7 @@ namespace WindSFTP
             MessageBox.Show(e.ExceptionObject.ToString());
         }
 
-        private void addIPBtn_Click(object sender, EventArgs e)
+        private void addBlockedIPBtn_Click(object sender, EventArgs e)
         {
 
             if (validateIPEntry(blockedipAddressTextBox.Text))
@@ -763,7 +763,7 @@ namespace WindSFTP
             }
         }
 
-        private void removeIPBtn_Click(object sender, EventArgs e)
+        private void removeBlockedIPBtn_Click(object sender, EventArgs e)
         {
             if(blockedIPList.SelectedIndex != -1)
             {
@@ -784,7 +784,7 @@ namespace WindSFTP
             }
         }
 
-        private void allowedIpAddressRemoveTxtBox_Click(object sender, EventArgs e)
+        private void removeAllowedIPBtn_Click(object sender, EventArgs e)
         {
             if(allowedIpListBox.SelectedIndex != -1)
             {
@@ -792,7 +792,7 @@ namespace WindSFTP
             }
         }
 
-        private void allowedIpAddressAddTxtBox_Click(object sender, EventArgs e)
+        private void addAllowedIPBtn_Click(object sender, EventArgs e)
         {
             if(validateIPEntry(allowedIPAddressTextBox.Text))
             {

@@ -76,7 +76,7 @@ public class ConfiguratorTests : FormTest
         Tick(form, "ftpProtocol", true);
         Tick(form, "whiteListChkBox", true);
         Set(form, "allowedIPAddressTextBox", "192.0.2.1");
-        Click(form, "allowedIpAddressAddTxtBox");
+        Click(form, "addAllowedIPBtn");
         Tick(form, "blockedListChkBox", true);
         Set(form, "blockedipAddressTextBox", "192.0.2.2");
         Click(form, "addBlockedIPBtn");
@@ -163,7 +163,7 @@ public class ConfiguratorTests : FormTest
     {
         Form form = OpenAgreed();
         foreach (string[] group in new[] {
-            new[] { "whiteListChkBox", "allowedIPAddressTextBox", "allowedIpAddressAddTxtBox", "allowedIpAddressRemoveTxtBox", "allowedIpListBox" },
+            new[] { "whiteListChkBox", "allowedIPAddressTextBox", "addAllowedIPBtn", "removeAllowedIPBtn", "allowedIpListBox" },
             new[] { "blockedListChkBox", "blockedipAddressTextBox", "addBlockedIPBtn", "removeBlockedIPBtn", "blockedIPList" } }) {
             ListBox list = Get<ListBox>(form, group[4]);
             Tick(form, group[0], true);
