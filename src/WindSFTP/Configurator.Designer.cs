@@ -948,7 +948,7 @@ namespace WindSFTP
             this.licenseAgreementChkBox.TabStop = false;
             this.licenseAgreementChkBox.Text = "I agree to the terms set out in this license agreement.";
             this.licenseAgreementChkBox.UseVisualStyleBackColor = true;
-            this.licenseAgreementChkBox.CheckedChanged += new System.EventHandler(this.licenseAgreementTxtBox_CheckedChanged);
+            this.licenseAgreementChkBox.CheckedChanged += new System.EventHandler(this.licenseAgreementChkBox_CheckedChanged);
             // 
             // licenseAgreementTxtBox
             // 
@@ -991,7 +991,7 @@ namespace WindSFTP
             this.Name = "Configurator";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Wind SFTP Server Configuration";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.Configurator_Load);
             this.settingsTabCtrl.ResumeLayout(false);
             this.hostSettingsTab.ResumeLayout(false);
             this.dsaGrpBox.ResumeLayout(false);

@@ -38,7 +38,7 @@ namespace WindSFTP
             title = this.Text;
         }
     
-        private void Form1_Load(object sender, EventArgs e)
+        private void Configurator_Load(object sender, EventArgs e)
         {
             try
             {
@@ -207,7 +207,7 @@ namespace WindSFTP
         
         }
 
-        private void logFileDirTxtBox_TextChanged(object sender, EventArgs e)
+        private void logDirTextBox_TextChanged(object sender, EventArgs e)
         {
             saved = false;
         }
@@ -877,7 +877,7 @@ namespace WindSFTP
             return false;
         }
 
-        private void licenseAgreementTxtBox_CheckedChanged(object sender, EventArgs e)
+        private void licenseAgreementChkBox_CheckedChanged(object sender, EventArgs e)
         {
             disableEnableTabs();
         }
