@@ -118,8 +118,8 @@ namespace WindSFTP
                         // The order must match the grid columns: Username, Password,
                         // rootDirectory, readAccess, writeAccess, fullAccess, Salt. Passwords
                         // loaded here come with their salt, so a save keeps them unchanged.
-                        string[] s1 = {usersFile.user[i].username, usersFile.user[i].password, usersFile.user[i].root, usersFile.user[i].@readonly, usersFile.user[i].writeonly, usersFile.user[i].fullaccess, usersFile.user[i].salt };
-                        usersDataGridView.Rows.Add(s1);
+                        string[] rowValues = {usersFile.user[i].username, usersFile.user[i].password, usersFile.user[i].root, usersFile.user[i].@readonly, usersFile.user[i].writeonly, usersFile.user[i].fullaccess, usersFile.user[i].salt };
+                        usersDataGridView.Rows.Add(rowValues);
                     }
                 }
 
@@ -237,8 +237,8 @@ namespace WindSFTP
 
             // Only six values are given, so the Salt cell stays null. The password stays in plain
             // text in the hidden column until writeXML encrypts it at save.
-            string[] s1 = { usernameTxtBox.Text, passwordTxtBox.Text, sftpRootDirTxtBox.Text, readOnlyChkBox.Checked.ToString(), writeOnlyChkBox.Checked.ToString(), fullAccessChkBox.Checked.ToString()};
-            usersDataGridView.Rows.Add(s1);
+            string[] rowValues = { usernameTxtBox.Text, passwordTxtBox.Text, sftpRootDirTxtBox.Text, readOnlyChkBox.Checked.ToString(), writeOnlyChkBox.Checked.ToString(), fullAccessChkBox.Checked.ToString()};
+            usersDataGridView.Rows.Add(rowValues);
             
             //Reset User Config Entry fields
             usernameTxtBox.Text = "";
@@ -255,9 +255,9 @@ namespace WindSFTP
 
         private bool userAlreadyExists(string user)
         {
-            foreach (DataGridViewRow rows in usersDataGridView.Rows)
+            foreach (DataGridViewRow row in usersDataGridView.Rows)
             {
-                if (rows.Cells[0].Value.ToString() == user)
+                if (row.Cells[0].Value.ToString() == user)
                 {
                     return true;
                 }
@@ -554,8 +554,8 @@ namespace WindSFTP
 
         private bool writeXML()
         {
-            string configFile = appDataDir + "\\settings.xml";
-            string usersFile = appDataDir + "\\users.xml";
+            string configPath = appDataDir + "\\settings.xml";
+            string usersPath = appDataDir + "\\users.xml";
  
             Encryption encrypt = new Encryption();
 
@@ -565,8 +565,8 @@ namespace WindSFTP
 
             users.user = new usersUser[usersDataGridView.Rows.Count];
 
-            System.Xml.Serialization.XmlSerializer serializer = new XmlSerializer(typeof(settings));
-            System.Xml.Serialization.XmlSerializer serializer1 = new XmlSerializer(typeof(users));
+            System.Xml.Serialization.XmlSerializer settingsSerializer = new XmlSerializer(typeof(settings));
+            System.Xml.Serialization.XmlSerializer usersSerializer = new XmlSerializer(typeof(users));
             try
             {
                 int i = 0;
@@ -640,21 +640,21 @@ namespace WindSFTP
            
                 // settings.xml is written before users.xml. If the users write throws, the new
                 // settings are already on disk and the method still returns false.
-                using (StreamWriter outfile = new StreamWriter(configFile))
+                using (StreamWriter outfile = new StreamWriter(configPath))
                 {
-                    serializer.Serialize(outfile, (object)configuration);
+                    settingsSerializer.Serialize(outfile, (object)configuration);
                 } 
                 // With no rows, users.xml is deleted, so users removed in the grid don't come back.
                 if (usersDataGridView.Rows.Count > 0)
                 {
-                    using (StreamWriter outfile1 = new StreamWriter(usersFile))
+                    using (StreamWriter outfile = new StreamWriter(usersPath))
                     {
-                        serializer1.Serialize(outfile1, (object)users);
+                        usersSerializer.Serialize(outfile, (object)users);
                     }
                 }
                 else
                 {
-                    System.IO.File.Delete(usersFile);
+                    System.IO.File.Delete(usersPath);
                 }
     
             }
@@ -888,22 +888,22 @@ namespace WindSFTP
             // disabled and the License tab is selected. Ticking re-enables all tabs.
             settingFile.promptForLicense = !licenseAgreementChkBox.Checked;
 
-            foreach (TabPage tabControl in settingsTabCtrl.Controls)
+            foreach (TabPage tabPage in settingsTabCtrl.Controls)
             {
                 if(settingFile.promptForLicense)
                 {
-                    if (tabControl.Text != "License")
+                    if (tabPage.Text != "License")
                     {
-                        tabControl.Enabled = false;
+                        tabPage.Enabled = false;
                     }
                     else
                     {
-                        settingsTabCtrl.SelectTab(tabControl.Name);
+                        settingsTabCtrl.SelectTab(tabPage.Name);
                     }
                 }
                 else
                 {
-                    tabControl.Enabled = true;
+                    tabPage.Enabled = true;
                 }               
             }         
         }

@@ -170,14 +170,14 @@ namespace WindSFTP
         {
             string configPath = appDataDir + "\\settings.xml";
 
-            XmlSerializer xmlUsers = new XmlSerializer(typeof(settings));
+            XmlSerializer xmlSettings = new XmlSerializer(typeof(settings));
 
             try {
                 if (File.Exists(configPath))
                 {
                     using (FileStream xmlStream = new FileStream(configPath, FileMode.Open))
                     {
-                        settingsFile = (settings)xmlUsers.Deserialize(xmlStream);
+                        settingsFile = (settings)xmlSettings.Deserialize(xmlStream);
                         return true;
                     }
                 } else {
