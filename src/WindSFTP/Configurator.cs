@@ -42,8 +42,6 @@ namespace WindSFTP
         {
             try
             {
-                int i = 0;
-
                 ResourceManager rm = new ResourceManager("WindSFTP.Configurator.License", GetType().Assembly);
           
                 licenseAgreementTxtBox.Text = rm.GetString("LicenseAgreement");
@@ -78,9 +76,9 @@ namespace WindSFTP
                     logDirTextBox.Text = settingFile.logdir;
                     logDaysNumeric.Value = Convert.ToDecimal(settingFile.logdays);
                     loggingLvlComboBox.SelectedIndex = Convert.ToInt32(settingFile.loglevel);
-                    sftpProtocol.Checked = Convert.ToBoolean(settingFile.sftp);
-                    ftpsProtocol.Checked = Convert.ToBoolean(settingFile.ftps);
-                    ftpProtocol.Checked = Convert.ToBoolean(settingFile.ftp);
+                    sftpProtocol.Checked = settingFile.sftp;
+                    ftpsProtocol.Checked = settingFile.ftps;
+                    ftpProtocol.Checked = settingFile.ftp;
                     licenseAgreementChkBox.Checked = !settingFile.promptForLicense;
                     disableEnableTabs();
                     // Each of these assignments fires a change handler that calls validateLicense.
@@ -113,7 +111,7 @@ namespace WindSFTP
                 }
                 else
                 {
-                    for (; i < usersFile.user.Length; i++)
+                    for (int i = 0; i < usersFile.user.Length; i++)
                     {
                         // The order must match the grid columns: Username, Password,
                         // rootDirectory, readAccess, writeAccess, fullAccess, Salt. Passwords
@@ -364,8 +362,8 @@ namespace WindSFTP
 
                 sftpRootDirTxtBox.Text = rowCollection[0].Cells[2].Value.ToString();
                 readOnlyChkBox.Checked = Convert.ToBoolean(rowCollection[0].Cells[3].Value.ToString());
-                writeOnlyChkBox.Checked = Convert.ToBoolean(rowCollection[0].Cells[4].Value.ToString()); ;
-                fullAccessChkBox.Checked = Convert.ToBoolean(rowCollection[0].Cells[5].Value.ToString()); ;
+                writeOnlyChkBox.Checked = Convert.ToBoolean(rowCollection[0].Cells[4].Value.ToString());
+                fullAccessChkBox.Checked = Convert.ToBoolean(rowCollection[0].Cells[5].Value.ToString());
 
                 editingIndex = rowCollection[0].Index;
 
@@ -507,13 +505,13 @@ namespace WindSFTP
                 else
                 {
                     MessageBox.Show("Thank You for choosing WindSFTP. " + Environment.NewLine+ "This product is free for private use only. " + Environment.NewLine + "Business/Commercial use requires a license key.");
-                    settingFile = new settings();
+                    settingsFile = new settings();
                     return false;
                 }
             }
             catch (Exception)
             {
-                settingFile = new settings();
+                settingsFile = new settings();
                 return false;
             }
         }
@@ -559,7 +557,6 @@ namespace WindSFTP
  
             Encryption encrypt = new Encryption();
 
-            settings configuration;
             users users= new users();
             usersUser userInfo = new usersUser();
 
@@ -601,8 +598,6 @@ namespace WindSFTP
                 config.licenseKey = licenseCodeTxtBox.Text;
                 config.licenseType = productTypeCombo.Text;
 
-                configuration = config;
-
                 foreach (DataGridViewRow row in usersDataGridView.Rows)
                 {
                     salt = "";
@@ -642,14 +637,14 @@ namespace WindSFTP
                 // settings are already on disk and the method still returns false.
                 using (StreamWriter outfile = new StreamWriter(configPath))
                 {
-                    settingsSerializer.Serialize(outfile, (object)configuration);
+                    settingsSerializer.Serialize(outfile, config);
                 } 
                 // With no rows, users.xml is deleted, so users removed in the grid don't come back.
                 if (usersDataGridView.Rows.Count > 0)
                 {
                     using (StreamWriter outfile = new StreamWriter(usersPath))
                     {
-                        usersSerializer.Serialize(outfile, (object)users);
+                        usersSerializer.Serialize(outfile, users);
                     }
                 }
                 else
@@ -868,7 +863,7 @@ namespace WindSFTP
 
             if(mc.Count == 1)
             {
-                if (mc[0].Value.ToString().Trim() == ipAddress && Array.TrueForAll(ipAddress.Split('.'), octet => Convert.ToInt32(octet) <= 255))
+                if (mc[0].Value.Trim() == ipAddress && Array.TrueForAll(ipAddress.Split('.'), octet => Convert.ToInt32(octet) <= 255))
                 {
                     return true;
                 }

@@ -415,7 +415,7 @@ namespace WindSFTP
 
         private void unhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            Log.Info((e.ExceptionObject as Exception).ToString());
+            Log.Info(e.ExceptionObject.ToString());
         }
 
         private void setupLog4Net()
